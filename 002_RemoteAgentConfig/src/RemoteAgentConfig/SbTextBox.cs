@@ -1,0 +1,12 @@
+using System.Security.Permissions;
+using ComponentFactory.Krypton.Toolkit;
+using System.Windows.Forms;
+
+namespace AlneNo.SmartBatch.RemoteAgentConfig {
+	internal class SbTextBox : KryptonTextBox {
+		public SbTextBox() {
+			this.StateCommon.Border.Rounding = 4;
+			this.StateCommon.Border.Width = 1;
+		}
+	}
+}
