@@ -859,7 +859,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private bool CheckLicenseFile()
 		{
-			string file = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+			string file = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			file = System.IO.Path.Combine(file,"license.xml");
 			if (System.IO.File.Exists(file) == false)
 			{
@@ -1020,7 +1020,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				
 				if (rc == true)
 				{
-					string path = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+					string path = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 					path = System.IO.Path.Combine(path,"license.xml");
 					System.IO.StreamWriter sw = new System.IO.StreamWriter( path );
 					sw.Write( licenseStr );
