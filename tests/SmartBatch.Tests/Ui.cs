@@ -29,7 +29,8 @@ namespace AlneNo.SmartBatch.Tests
 				if (!form.IsDisposed) form.Close();
 			};
 			Application.Idle += idle;
-			program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+			MethodInfo main = program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+			main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args });
 			if (failure != null) throw new Exception("The job failed", failure);
 		}
 
@@ -38,14 +39,15 @@ namespace AlneNo.SmartBatch.Tests
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
-		/// <summary>Does the action and returns the text of each message box it showed, closing each.</summary>
-		public static List<string> Answer(Action action)
+		/// <summary>Does the action and returns the text of each message box it showed, closing each; their captions go to captions.</summary>
+		public static List<string> Answer(Action action, List<string> captions = null)
 		{
 			List<string> texts = new List<string>();
 			Timer timer = new Timer { Interval = 20 };
 			timer.Tick += delegate {
 				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => MessageText.DeclaringType.IsInstanceOfType(f)).ToArray()) {
 					texts.Add((string)MessageText.GetValue(box));
+					if (captions != null) captions.Add(box.Text);
 					box.Close();
 				}
 			};

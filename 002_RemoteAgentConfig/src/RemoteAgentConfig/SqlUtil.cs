@@ -191,7 +191,7 @@ namespace AlneNo.SmartBatch.RemoteAgentConfig {
 		internal static string configSqlServerName = null;
 
 		private static string GetConfigFileName() {
-			string folder = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+			string folder = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
 			return Path.Combine(folder, "esservice.xml");
 		}
 
