@@ -99,13 +99,13 @@ namespace AlneNo.SmartBatch.SqlServerStandIn {
 
 		/* A tabular result, in packets of at most 4096 bytes */
 		private static void WriteMessage(Stream stream, byte[] data, int spid) {
+			int offset = 0;
 			byte packetId = 1;
-			for (int offset = 0; offset < data.Length || offset == 0; offset += 4088) {
+			do {
 				int length = Math.Min(4088, data.Length - offset);
-				bool last = offset + length >= data.Length;
 				byte[] packet = new byte[length + 8];
 				packet[0] = 0x04;
-				packet[1] = (byte)(last ? 0x01 : 0x00);
+				packet[1] = (byte)(offset + length == data.Length ? 0x01 : 0x00);
 				packet[2] = (byte)((length + 8) >> 8);
 				packet[3] = (byte)(length + 8);
 				packet[4] = (byte)(spid >> 8);
@@ -113,10 +113,9 @@ namespace AlneNo.SmartBatch.SqlServerStandIn {
 				packet[6] = packetId++;
 				Buffer.BlockCopy(data, offset, packet, 8, length);
 				stream.Write(packet, 0, packet.Length);
-				if (last) {
-					break;
-				}
+				offset += length;
 			}
+			while (offset < data.Length);
 		}
 
 		/* PRELOGIN answer: VERSION, and ENCRYPTION 2 (not supported) so the connection stays plain */

@@ -18,12 +18,17 @@ namespace AlneNo.SmartBatch.Tests
 		public RemoteAgentConfigTests()
 		{
 			File.Delete(ConfigFile);
-			SqlUtil.configDatabaseName = SqlUtil.configUserName = SqlUtil.configPassword = SqlUtil.configComputer = SqlUtil.configSqlServerName = null;
+			ForgetSettings();
 		}
 
 		public void Dispose()
 		{
 			File.Delete(ConfigFile);
+		}
+
+		static void ForgetSettings()
+		{
+			SqlUtil.configDatabaseName = SqlUtil.configUserName = SqlUtil.configPassword = SqlUtil.configComputer = SqlUtil.configSqlServerName = null;
 		}
 
 		static void Run(Action<Form> job)
@@ -48,7 +53,7 @@ namespace AlneNo.SmartBatch.Tests
 
 			// DatabasePassword is "Secret#1", encrypted by the README's openssl command.
 			File.WriteAllText(ConfigFile, "<configuration><database DatabaseName=\"@DatabaseName@\" DatabaseUser=\"agent\" DatabasePassword=\"Pp9I7PSckmsQnnXyT0Vhtw==\" DatabaseComputer=\"dbhost\" SqlServerName=\"127.0.0.1,14330\" /></configuration>");
-			SqlUtil.configDatabaseName = SqlUtil.configUserName = SqlUtil.configPassword = SqlUtil.configComputer = SqlUtil.configSqlServerName = null;
+			ForgetSettings();
 			Run(form => Assert.Equal(new[] { "127.0.0.1,14330", "dbhost", "agent", "Secret#1", "SmartBatch" }, Settings(form)));
 		}
 
