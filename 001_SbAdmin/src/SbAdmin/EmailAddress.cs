@@ -1,5 +1,3 @@
-using System;
-
 namespace AlneNo.SmartBatch.SbAdmin
 {
 	/// <summary>
@@ -26,7 +24,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					return false;
 				string domain = address.Substring(at + 1);
 				int dot = domain.IndexOf('.');
-				return dot > 0 && dot < domain.Length - 1 && !domain.EndsWith(".");
+				return dot > 0 && !domain.EndsWith(".");
 			}
 		}
 	}
