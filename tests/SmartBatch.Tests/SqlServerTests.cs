@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using AlneNo.SmartBatch.RemoteAgentConfig;
@@ -62,6 +63,11 @@ namespace AlneNo.SmartBatch.Tests
 			return cb.Items.Cast<string>().ToList();
 		}
 
+		int OpenConnections()
+		{
+			return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.State == TcpState.Established && c.RemoteEndPoint.Port == int.Parse(sqlServer.Server.Split(',')[1]));
+		}
+
 		List<string> TestConnection(string server, string password)
 		{
 			return Ui.Answer(() => sqlUtil.TestConnection("Data Source=" + server, "sa", password, DbmsName.SqlServer));
@@ -107,13 +113,15 @@ namespace AlneNo.SmartBatch.Tests
 		}
 
 		[Fact]
-		public void ExecuteReaderReadsTheDatabases()
+		public void ExecuteReaderReadsTheDatabasesAndClosingItClosesTheConnection()
 		{
 			List<string> names = new List<string>();
+			int open = OpenConnections();
 			using (SqlDataReader reader = sqlUtil.ExecuteReader("list", "sp_helpdb")) {
 				while (reader.Read()) names.Add(reader.GetString(0));
 			}
 			Assert.Equal(new[] { "master", "model", "msdb", "tempdb" }, names);
+			Assert.Equal(open, OpenConnections());
 		}
 	}
 }

@@ -71,7 +71,7 @@ namespace AlneNo.SmartBatch.RemoteAgentConfig {
 				sqlCommand.CommandTimeout = dbTimeout;
 				sqlCommand.Connection = sqlConnect;
 				sqlCommand.CommandText = sql;
-				sqlDataReader = sqlCommand.ExecuteReader();
+				sqlDataReader = sqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 			}
 			catch(SqlException sqlException) {
 				if (sqlException.Number == 5170) {
