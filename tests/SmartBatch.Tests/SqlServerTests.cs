@@ -17,14 +17,15 @@ namespace AlneNo.SmartBatch.Tests
 	public sealed class SqlServerStandIn : IDisposable
 	{
 		public const string Password = "Sa#Pass1";
+		public readonly int Port = FreePort();
 		public readonly string Server;
 		readonly string dataFolder = Path.Combine(Path.GetTempPath(), "sqlstandin-" + Guid.NewGuid());
 		readonly Process process;
 
 		public SqlServerStandIn()
 		{
-			Server = "127.0.0.1," + FreePort();
-			process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe"), Server.Split(',')[1], Password, dataFolder)) { UseShellExecute = false, RedirectStandardOutput = true });
+			Server = "127.0.0.1," + Port;
+			process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe"), Port, Password, dataFolder)) { UseShellExecute = false, RedirectStandardOutput = true });
 			process.StandardOutput.ReadLine();
 		}
 
@@ -65,7 +66,7 @@ namespace AlneNo.SmartBatch.Tests
 
 		int OpenConnections()
 		{
-			return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.State == TcpState.Established && c.RemoteEndPoint.Port == int.Parse(sqlServer.Server.Split(',')[1]));
+			return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.State == TcpState.Established && c.RemoteEndPoint.Port == sqlServer.Port);
 		}
 
 		List<string> TestConnection(string server, string password)
