@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;

@@ -1,6 +1,4 @@
-using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using System.Security.Permissions;
 
 namespace AlneNo.SmartBatch.RemoteAgentConfig {
 	internal class SbListBox : KryptonListBox {

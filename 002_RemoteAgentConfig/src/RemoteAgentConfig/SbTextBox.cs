@@ -1,6 +1,4 @@
-using System.Security.Permissions;
 using ComponentFactory.Krypton.Toolkit;
-using System.Windows.Forms;
 
 namespace AlneNo.SmartBatch.RemoteAgentConfig {
 	internal class SbTextBox : KryptonTextBox {

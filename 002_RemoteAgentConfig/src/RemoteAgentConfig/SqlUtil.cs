@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using System.Configuration;
 using System.IO;
-using System.Security.Cryptography;
 using MySql.Data.MySqlClient;
 
 namespace AlneNo.SmartBatch.RemoteAgentConfig {
