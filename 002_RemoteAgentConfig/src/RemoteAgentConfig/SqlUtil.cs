@@ -106,7 +106,6 @@ namespace AlneNo.SmartBatch.RemoteAgentConfig {
 
 			con.ConnectionString = connect;
 			con.Open();
-			SqlCommand myCommand = new SqlCommand("sp_helpdb");
 			SqlDataAdapter helpdbAdapter = new SqlDataAdapter("sp_helpdb", con);
 
 			DataSet ds = new DataSet();
@@ -178,7 +177,7 @@ namespace AlneNo.SmartBatch.RemoteAgentConfig {
 		public string FormatOleDbErrors(string action, System.Data.OleDb.OleDbException oleDbException) {
 			StringBuilder sb = new StringBuilder("An error occurred attempting to " + action + ":" + "\n");
 			for (int index = 0; index < oleDbException.Errors.Count; index++) {
-				sb.Append(oleDbException.Errors[index].Message.ToString() + "\n");
+				sb.Append(oleDbException.Errors[index].Message + "\n");
 			}
 			return sb.ToString();
 		}
