@@ -169,7 +169,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.btnRegister.Values.ImageStates.ImageCheckedPressed = null;
             this.btnRegister.Values.ImageStates.ImageCheckedTracking = null;
             this.btnRegister.Values.Text = "Register";
-            this.btnRegister.Click += new System.EventHandler(this.btnGenerate_Click);
+            this.btnRegister.Click += new System.EventHandler(this.btnRegister_Click);
             // 
             // btnClose
             // 
@@ -938,7 +938,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			MessageBox.Show(string.Format("Registration was not successful.{0}{1}{2}{3}{4}Make sure you have access to the internet from this computer.  Internet access is required to register {5}.  You may want to try your request again or try later.  {6}{7}Contact your software vendor to obtain a license file.", Environment.NewLine, Environment.NewLine, msg, Environment.NewLine, Environment.NewLine, cbProductName.Text, Environment.NewLine, Environment.NewLine), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		
-		private void btnGenerate_Click(object sender, System.EventArgs e)
+		private void btnRegister_Click(object sender, System.EventArgs e)
 		{
 
 			if (ValidateFields() == false)
